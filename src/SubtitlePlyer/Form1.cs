@@ -638,6 +638,7 @@ namespace SubtitlePlyer
                 pdtStrTime = new DateTime[] { };
                 pdtEndTime = new DateTime[] { };
                 psSubTitle = new string[] { };
+                pCapterCount = 0;
 
                 return true;
             }
@@ -826,8 +827,6 @@ namespace SubtitlePlyer
                 Form3 f3 = new Form3();
                 cWinForm.CenterForm(f3);
                 f3.ShowDialog();
-
-                pCapterCount = 0;
 
             }
             catch (Exception ee)
