@@ -58,5 +58,19 @@ namespace SubtitlePlayer.Tests
                 Assert.True(select.Visible);
             }
         }
+
+        [Fact]
+        public void CancelledFileDialogLeavesTheBoxAsItWas()
+        {
+            string dir = Ui.NewFolder();
+            using (var select = new Form2())
+            {
+                select.Show();
+                Ui.Get<TextBox>(select, "txtVideoFile").Text = Path.Combine(dir, "movie.mp4");
+                var shown = Ui.Click(select, "cmdVideoFile");
+                Assert.Single(shown);
+                Assert.Equal(Path.Combine(dir, "movie.mp4"), Ui.Get<TextBox>(select, "txtVideoFile").Text);
+            }
+        }
     }
 }
