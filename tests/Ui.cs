@@ -87,7 +87,7 @@ namespace SubtitlePlayer.Tests
         }
 
         /// <summary>Starts, once a thread, the timer that answers each modal window as it opens.</summary>
-        static void Watch()
+        public static void Watch()
         {
             if (watcher != null) return;
             watcher = new System.Windows.Forms.Timer { Interval = 100 };

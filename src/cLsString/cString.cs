@@ -142,11 +142,11 @@ namespace cLsString
                     sStp="(" + pIdx.ToString() + ")";
                     sRe=sRe.Replace(sStp, sReplace);
 
-                    sStp = "\u0081i" + pIdx.ToString() +"\u0081j";
+                    sStp = "（" + pIdx.ToString() +"）";
                     sRe=sRe.Replace(sStp,sReplace);
                     // StrConv Wide turns the digits into full-width digits, so the number is also
                     // matched in that form.
-                    sStp = "\u0081i" + Strings.StrConv(pIdx.ToString(),VbStrConv.Wide,0) +"\u0081j";
+                    sStp = "（" + Strings.StrConv(pIdx.ToString(),VbStrConv.Wide,0) +"）";
                     sRe=sRe.Replace(sStp,sReplace);
 
                     
@@ -236,10 +236,11 @@ namespace cLsString
                         //次の山
                         for (idx = n; idx <= nEnd; idx++)
                         {
-                            if (ch[n] == c)
+                            if (ch[idx] != c)
                             {
-                                nCrt++;
+                                break;
                             }
+                            nCrt++;
 
                             //最大連続数
                             if (nCrt > nStr)
@@ -250,7 +251,7 @@ namespace cLsString
                     }
                 }
 
-                return nStr - 1;
+                return nStr;
 
             }
             catch (Exception e)
@@ -333,13 +334,13 @@ namespace cLsString
 
                 if (nInStr <= 0) { return ""; }
 
-                // The end tag is searched from the start of sBase, not from after the start tag.
-                int nInend = Instr(sBase, sEndTag);
+                // The end tag is searched from after the start tag, as a 1-based position (0 when
+                // not found).
+                int nInend = sBase.IndexOf(sEndTag, nInStr - 1 + sStrTag.Length, StringComparison.Ordinal) + 1;
                 if (nInend <= 0) { return ""; }
 
                 // Example: in "x<a>hi</a>" the start tag is at 2 and the end tag at 7. The start
-                // becomes 2 + 3 = 5 and the length 7 - 5 = 2, giving "hi". If the end tag comes
-                // first the length is negative, Substring throws, and the catch returns "".
+                // becomes 2 + 3 = 5 and the length 7 - 5 = 2, giving "hi".
                 nInStr = nInStr + sStrTag.Length;
                 nInend = nInend - nInStr;
                 // 切り出した文字列はタグの間に挟まれた文字
@@ -411,7 +412,7 @@ namespace cLsString
                 string[] strCsv = new string[0];                // Csv分解用
 
                 // A quote followed by a period is swapped for "$DQP$" first, so that period is not
-                // a split point. The marker text stays in the returned string.
+                // a split point. The marker is turned back into the quote and period at the end.
                 long nCmtLine = CsvToStringArray(sm.Replace(sDQP, "$DQP$"), ref strCsv, '.');
 
 
@@ -421,15 +422,16 @@ namespace cLsString
                 long n = 0;
 
                 sRet = "";
-                // The text after the last period is dropped. "a.b.c" gives "a.\r\nb.\r\n", and
-                // text without any period gives "".
+                // The text after the last period follows as it is. "a.b.c" gives "a.\r\nb.\r\nc",
+                // and text without any period comes back unchanged.
                 for (n = 0; n < nCmtLine - 1; n++)
                 {
 
                     sRet = sRet + strCsv[n] + "." + CRLF;
                 }
+                sRet = sRet + strCsv[nCmtLine - 1];
 
-                return sRet;
+                return sRet.Replace("$DQP$", sDQP);
 
             }
             catch (Exception e)
@@ -463,10 +465,10 @@ namespace cLsString
                 m = sTarget;
                 nmk = sTarget.Length;
 
-                for (idx = 1; idx < nmk; idx++)
+                for (idx = 1; idx <= nmk; idx++)
                 {
 
-                    if (idx < nmk)
+                    if (idx <= nmk)
                     {
                         sa = cVB6.VMid(m, idx, 1);
                         sFlg = cVB6.VMid(m, idx + 1, 1);
@@ -486,6 +488,10 @@ namespace cLsString
                                     sRet = sRet + mm + sReplace;
 
                                     mm = "";
+                                }
+                                else
+                                {
+                                    mm = mm + sa;
                                 }
 
                             }
@@ -510,9 +516,10 @@ namespace cLsString
 
                 }
 
-                //返値
+                //返値 (最後の区切り以降の文字列を加える)
+                if (bTrim) { mm = mm.Trim(); }
 
-                sRet = sRet + sRet;
+                sRet = sRet + mm;
 
                 return sRet;
 
@@ -748,7 +755,7 @@ namespace cLsString
                     int i = nArrCnt + 0;
                     //先頭に追加　変数ずらし
 
-                    for (n1 = nArrCnt - 1; n1 > 0; n1--)
+                    for (n1 = nArrCnt - 1; n1 >= 0; n1--)
                     {
                         sArray[i] = sArray[n1];
                         i -= 1;
@@ -1019,7 +1026,7 @@ namespace cLsString
                 dfs = dtDate - dt;
 
 
-                string sMD = string.Format("{0:0000}", dfs.Days.ToString());
+                string sMD = string.Format("{0:0000}", dfs.Days);
 
                 //// 通算日を求めます。
                 sRet = string.Format("{0000}", stmp[0]) + sMD;
@@ -1202,7 +1209,7 @@ namespace cLsString
                     return 1;
                 }
 
-                string sBuf = cVB6.VRight(sSourceString, cString.LenB(sSepString));
+                string sBuf = cVB6.VRight(sSourceString, sSepString.Length);
 
 
                 //末尾が区切り文字なら区切り文字を付加する
@@ -1225,7 +1232,9 @@ namespace cLsString
                         //区切り文字が見つからないと0
                         if (nPos != 0)
                         {
-                            int nLoopCnt = nPos - 1;    //ローカル変数
+                            // Instr gives a char position, and MidB takes bytes, so the field's
+                            // length is counted in bytes.
+                            int nLoopCnt = LenB(cVB6.VLeft(sSourceString, nPos - 1));    //ローカル変数
 
                             //区切り文字の位置を調べ、見つかるまで配列に加えていく。
                             sBuf = MidB(sSourceString, 1, nLoopCnt);
@@ -1238,7 +1247,8 @@ namespace cLsString
                             int nLen = LenB(sSourceString);                 //残り文字列のバイト長
                             int nsBuf = LenB(sSepBuf[nCnt]);                //取り出した文字列のバイト長
 
-                            sBuf = MidB(sSourceString, nPos + 1, nLen - nsBuf + 1);
+                            // The rest starts after the field and the whole separator, in bytes.
+                            sBuf = MidB(sSourceString, nsBuf + LenB(sSepString) + 1, nLen - nsBuf + 1);
                             sSourceString = sBuf;
 
                             nCnt = nCnt + 1;
@@ -1437,7 +1447,7 @@ namespace cLsString
                 if (LenB(sStr) < StartLengs) { return sStr; }
 
                 int n;
-                for (n = 0; n >= StartLengs + nLen; n++)
+                for (n = 1; n <= StartLengs + nLen; n++)
                 {
 
                     //2バイト文字を判別する

@@ -23,9 +23,11 @@ namespace clsFile
         private static extern int GetFileAttributes(string sFile);
 
         [DllImport("kernel32.dll", EntryPoint = "FindFirstFile")]
-        private static extern int FindFirstFile(string lpFileName, WIN32_FIND_DATA lpFindFileData);
+        private static extern IntPtr FindFirstFile(string lpFileName, out WIN32_FIND_DATA lpFindFileData);
         [DllImport("kernel32.dll", EntryPoint = "FindNextFile")]
-        private static extern int FindNextFile(int hFindFile, WIN32_FIND_DATA lpFindFileData);
+        private static extern int FindNextFile(IntPtr hFindFile, out WIN32_FIND_DATA lpFindFileData);
+        [DllImport("kernel32.dll", EntryPoint = "FindClose")]
+        private static extern int FindClose(IntPtr hFindFile);
 
         /// <summary>
         /// Backing field for HoldPath. It is shared by every caller in the process and starts as
@@ -232,13 +234,15 @@ namespace clsFile
                     return nLast;
                 }
 
+				// The encoding is resolved before the file is touched, so an unknown name fails
+				// without deleting anything.
+				Encoding enc = Encoding.GetEncoding(sCode);
+
 				// The existing file is removed first, including a read-only one (see DeleteFile).
 				// If the delete fails, the StreamWriter below can still fail and return -1.
 				if (Exists(sFile)) DeleteFile(sFile);
 
-				// GetEncoding throws for an unknown name, which reaches the catch. By then the old
-				// file has already been deleted.
-				StreamWriter sw = new StreamWriter(sFile,false, Encoding.GetEncoding(sCode));
+				StreamWriter sw = new StreamWriter(sFile,false, enc);
 				
                 for (i = 0; i <= nLast-1; i++)
 				{
@@ -278,10 +282,9 @@ namespace clsFile
 				int nLineCount =  0 ;
 				string szWork = "" ;
 			
-				// Uses StreamReader's default encoding detection: it detects a BOM and otherwise
-				// reads UTF-8. shift_jis files written by StringArrayToFile are therefore not
-				// decoded as shift_jis.
-				var streamReaderA = new System.IO.StreamReader(sFileName);
+				// Reads shift_jis, as StringArrayToFile writes by default. A file with a BOM is
+				// still read in the encoding that the BOM names.
+				var streamReaderA = new System.IO.StreamReader(sFileName, Encoding.GetEncoding("shift_jis"));
 
 				while ((szWork = streamReaderA.ReadLine()) != null )
 				{
@@ -505,10 +508,9 @@ namespace clsFile
                     // overwritten by the new ones from index 0.
                     sGetDir.CopyTo(sGetDir = new string[nCount], 0);
                     sGetDir[nCount - 1] = sSubDir;
-                    // The count is shared through ref and also returned. If a deeper level fails
-                    // it returns -1, and the next sibling then writes at index 0 and continues
-                    // from there.
-                    nCount = CollectDirectoryCallAgainSub(sGetDir[nCount - 1], ref sGetDir, ref nCount);
+                    // The count is shared through ref. A deeper level that fails returns -1,
+                    // which is not taken as the count, so the folders found so far are kept.
+                    CollectDirectoryCallAgainSub(sGetDir[nCount - 1], ref sGetDir, ref nCount);
                 }
                 // Top-level failures, such as a missing start folder or access denied, return -1
                 // and show an error box.
@@ -547,7 +549,7 @@ namespace clsFile
                     sDirPath = sGetDir[nCount - 1];
                     // The recursion depth equals the folder depth, so very deep trees can overflow
                     // the stack.
-                    nCount = CollectDirectoryCallAgainSub(sDirPath, ref sGetDir, ref nCount);
+                    CollectDirectoryCallAgainSub(sDirPath, ref sGetDir, ref nCount);
                 }
                 return nCount;
             }
@@ -647,13 +649,13 @@ namespace clsFile
 				var i = 0;
 				int nCheck = 0 ;
 				int nStart = 0;
-				// Instr does not depend on i, so the loop only runs once in effect. The first pass
-				// either finds the extension and breaks, or gets 0 and runs again with the same
-				// answer. nStart is the 1-based position of the first occurrence of the extension
-				// text anywhere in the path, ignoring case.
+				// The search does not depend on i, so the loop only runs once in effect. The first
+				// pass either finds the extension and breaks, or gets 0 and runs again with the
+				// same answer. nStart is the 1-based position of the last occurrence of the
+				// extension text, ignoring case, which is the extension at the end of the path.
 				for (i = 1; i <= sPathLen; i++)
 				{
-					nCheck = cString.Instr(sPathCap, sExtCap);
+					nCheck = sPathCap.LastIndexOf(sExtCap, StringComparison.Ordinal) + 1;
 					if (nCheck == 0)
 					{
 						if (i > 1)
@@ -670,10 +672,9 @@ namespace clsFile
 					}
                 }
 
-				// Keeps everything before that first match, then appends sArgExt. Example:
+				// Keeps everything before that match, then appends sArgExt. Example:
 				// C:\a\file.txt with "bak" finds TXT at 11, keeps "C:\a\file." and gives
-				// C:\a\file.bak, so sArgExt must not start with a dot. If the extension text also
-				// occurs earlier in the path, the cut happens there instead.
+				// C:\a\file.bak, so sArgExt must not start with a dot.
 				string sRes =  cVB6.VMid(sPath, 1, nStart-1);
 				return sRes + sArgExt;
             }
@@ -1052,7 +1053,7 @@ namespace clsFile
         {
             var win32FindData = default(WIN32_FIND_DATA);
             string PathA = "";
-            int hFileA = 0;
+            IntPtr hFileA = IntPtr.Zero;
             int hFindFileA = 0;
             string FindFileA = "";
             int nCount = 0;
@@ -1078,19 +1079,17 @@ namespace clsFile
                     PathA = PathA + "\\";
                 }
 
-                // The find data struct is passed by value with no marshalling attributes, so the
-                // filled-in data is not seen here. The handle is also never closed with FindClose.
-                hFileA = cFile.FindFirstFile(PathA + sWild, win32FindData);
-                hFindFileA = hFileA;
+                // The handle is INVALID_HANDLE_VALUE (-1) when nothing is found, and is closed with
+                // FindClose after the loop.
+                hFileA = cFile.FindFirstFile(PathA + sWild, out win32FindData);
+                hFindFileA = (int)hFileA;
 
                 while (hFindFileA > 0)
                 {
 
 
-                    // The OR with Directory equals Directory only for entries whose attributes are
-                    // exactly Directory (or 0). Every other entry, including files, passes this
-                    // test.
-                    if ((win32FindData.dwFileAttributes | (int)FileAttributes.Directory) != (int)FileAttributes.Directory)
+                    // Only folders are taken and walked into.
+                    if ((win32FindData.dwFileAttributes & (int)FileAttributes.Directory) == (int)FileAttributes.Directory)
                     {
                         FindFileA = cVB6.VNullCut(win32FindData.cFileName);
                         if (FindFileA != "." & FindFileA != "..")
@@ -1110,18 +1109,20 @@ namespace clsFile
                             Arr[i].dwReserved0 = win32FindData.dwReserved0;
                             Arr[i].dwReserved1 = win32FindData.dwReserved1;
                             Arr[i].cAlternate = win32FindData.cAlternate;
-                            // Collects results in a local array only. The count returned includes
-                            // entries from this folder but not from the recursive call below, and
-                            // sGetFile is never assigned.
+                            // The recursive call adds the deeper entries to Arr, so the count
+                            // follows its length.
                             Arr[i].cFileName = PathA + FindFileA;
 
                             EnumSubFileApi(PathA + FindFileA, ref Arr, sWild);
+                            nCount = Arr.Length;
                         }
                     }
 
-                    hFindFileA = cFile.FindNextFile(hFileA, win32FindData);
+                    hFindFileA = cFile.FindNextFile(hFileA, out win32FindData);
                 }
+                if ((int)hFileA > 0) cFile.FindClose(hFileA);
 
+                sGetFile = Arr;
 
                 return nCount;
             }
@@ -1145,15 +1146,16 @@ namespace clsFile
         {
             var win32FindData = default(WIN32_FIND_DATA);
             string PathA = "";
-            int hFileA = 0;
+            IntPtr hFileA = IntPtr.Zero;
             int hFindFileA = 0;
             string FindFileA = "";
             int nCount = 0;
             string sWild = "*.*";
             int i;
 
-            WIN32_FIND_DATA[] Arr = new WIN32_FIND_DATA[] { };
-            nCount = 0;//カウント
+            // Entries are added after those already in sGetFile.
+            WIN32_FIND_DATA[] Arr = sGetFile;
+            nCount = Arr.Length;//カウント
             int Ret = cFile.GetFileAttributes(sInitPath);
             if (Ret < 1) return -1;
 
@@ -1164,14 +1166,14 @@ namespace clsFile
                 PathA = PathA + "\\";
             }
 
-            hFileA = cFile.FindFirstFile(PathA + sWild, win32FindData);
-            hFindFileA = hFileA;
+            hFileA = cFile.FindFirstFile(PathA + sWild, out win32FindData);
+            hFindFileA = (int)hFileA;
 
             while (hFindFileA > 0)
             {
 
                 // Same attribute test as EnumFileApi.
-                if ((win32FindData.dwFileAttributes | (int)FileAttributes.Directory) != (int)FileAttributes.Directory)
+                if ((win32FindData.dwFileAttributes & (int)FileAttributes.Directory) == (int)FileAttributes.Directory)
                 {
                     FindFileA = cVB6.VNullCut(win32FindData.cFileName);
                     if (FindFileA != "." & FindFileA != "..")
@@ -1192,13 +1194,16 @@ namespace clsFile
                         Arr[i].cFileName = PathA + FindFileA;
 
                         EnumSubFileApi(PathA + FindFileA, ref Arr, sWild);
+                        nCount = Arr.Length;
                     }
                 }
 
-                hFindFileA = cFile.FindNextFile(hFileA, win32FindData);
+                hFindFileA = cFile.FindNextFile(hFileA, out win32FindData);
             }
+            if ((int)hFileA > 0) cFile.FindClose(hFileA);
 
-            // Counts only this folder's entries. Deeper results are discarded.
+            // The count of all entries in sGetFile, deeper ones included.
+            sGetFile = Arr;
             return nCount;
         }
         /// <summary>
@@ -1223,7 +1228,9 @@ namespace clsFile
             public int dwReserved0;
             public int dwReserved1;
 
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
             public string cFileName;
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 14)]
             public string cAlternate;
         }
 

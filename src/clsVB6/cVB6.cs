@@ -221,8 +221,8 @@ namespace clsVB6
         public static int VInstr(string sTarget, string s)
         {
             // Unlike cString.Instr this is 0-based: -1 means not found and 0 means a match at the
-            // start. IndexOf(string) compares with the current culture.
-            return sTarget.IndexOf(s);
+            // start. The comparison is ordinal, as VB's binary InStr, so a null character is found.
+            return sTarget.IndexOf(s, StringComparison.Ordinal);
         }
 
         /// <summary>置換し、新しい文字列を返す</summary>

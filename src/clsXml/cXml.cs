@@ -25,8 +25,8 @@ namespace clsXml
             //xmlファイルを読み込み
             xDoc.Load(sXmlPath);
 
-            //引数で指定されたノードの先頭の値を取得
-            return xDoc.DocumentElement.GetElementsByTagName(sElementName)[0].FirstChild.Value;
+            //引数で指定されたノードの先頭の値を取得 (ノードが無い、または値が無い場合は "")
+            return xDoc.DocumentElement.GetElementsByTagName(sElementName)[0]?.FirstChild?.Value ?? "";
         }
 
 
@@ -45,38 +45,44 @@ namespace clsXml
             int nCnt = 0;
             string sBuf = "";
 
-            //読み込んだXmlファイル（reader）をnodeで順次確認
-            while (reader.Read())
+            try
             {
-                //ノードの属性取得
-                if (reader.NodeType == XmlNodeType.Element)
+                //読み込んだXmlファイル（reader）をnodeで順次確認
+                while (reader.Read())
                 {
-                    //エレメントに属性が存在しているか
-                    if (reader.HasAttributes)
+                    //ノードの属性取得 (指定したエレメントのみ)
+                    if (reader.NodeType == XmlNodeType.Element && reader.Name == sElement)
                     {
-                        //先頭属性の値
-                        sBuf = cVB6.VTrim(reader.GetAttribute(0));
-
-                        // A first attribute that is empty or only spaces after trimming is
-                        // skipped, so the result can hold fewer entries than there are elements
-                        // with attributes.
-                        if (sBuf.Length > 0)
+                        //エレメントに属性が存在しているか
+                        if (reader.HasAttributes)
                         {
-                            // The receiver is evaluated before the argument, so the old array is
-                            // copied into the new one that is one slot longer. Each hit copies
-                            // every earlier entry again.
-                            sArray.CopyTo(sArray = new string[nCnt + 1], 0);
-                            sArray[nCnt] = sBuf;
-                            nCnt += 1;
+                            //先頭属性の値
+                            sBuf = cVB6.VTrim(reader.GetAttribute(0));
+
+                            // A first attribute that is empty or only spaces after trimming is
+                            // skipped, so the result can hold fewer entries than there are elements
+                            // with attributes.
+                            if (sBuf.Length > 0)
+                            {
+                                // The receiver is evaluated before the argument, so the old array is
+                                // copied into the new one that is one slot longer. Each hit copies
+                                // every earlier entry again.
+                                sArray.CopyTo(sArray = new string[nCnt + 1], 0);
+                                sArray[nCnt] = sBuf;
+                                nCnt += 1;
+                            }
                         }
                     }
                 }
             }
+            finally
+            {
+                //Xmlファイルのクローズ (読み込みで例外が起きても閉じる)
+                reader.Close();
+            }
 
-            //Xmlファイルのクローズ
-            reader.Close();
-
-            // An empty array, not null, when no element has a non-blank first attribute.
+            // An empty array, not null, when no element of that name has a non-blank first
+            // attribute.
             return sArray;
         }
     }
