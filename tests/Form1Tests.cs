@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using SubtitlePlyer;
 using Xunit;
@@ -87,6 +88,33 @@ namespace SubtitlePlayer.Tests
                 Assert.Equal("First cue", Selected(f));
                 Assert.True(At(f, "00:03"));
                 Assert.Equal("Second cue its next line", Selected(f));
+            }
+        }
+
+        [Fact]
+        public void RepeatedCueIsHighlightedOnItsOwnLine()
+        {
+            string dir = Ui.NewFolder();
+            Ui.WriteSrt(dir, "Third cue");
+            using (var f = Ui.Start())
+            {
+                Ui.Play(f, dir);
+                var box = Ui.Get<TextBox>(f, "txtSubTitle");
+                Assert.True(At(f, "00:04"));
+                Assert.Equal(box.Text.LastIndexOf("Third cue"), box.SelectionStart);
+            }
+        }
+
+        [Fact]
+        public void PlayReadsAShiftJisSubtitleFile()
+        {
+            string dir = Ui.NewFolder();
+            File.WriteAllText(Path.Combine(dir, "movie.srt"), "1\r\n00:00:00,000 --> 00:00:01,500\r\n最初の字幕\r\n",
+                Encoding.GetEncoding("shift_jis"));
+            using (var f = Ui.Start())
+            {
+                Ui.Play(f, dir);
+                Assert.Equal(" 最初の字幕\r\n", Ui.Get<TextBox>(f, "txtSubTitle").Text);
             }
         }
 

@@ -315,7 +315,9 @@ namespace SubtitlePlyer
 
                 pCurrentInex = iChapterIdex;
 
-                p = cString.Instr(this.txtSubTitle.Text, psSubTitle[iChapterIdex]);
+                // Cue n is line n of the box, so it is found by its line and not by its text, which
+                // may also stand in an earlier cue. p is 1-based, as Instr gives it.
+                p = string.Join(CRLF, psSubTitle, 0, iChapterIdex).Length + CRLF.Length + 1;
                 if (p <= 0)
                 {
                     return;
@@ -374,7 +376,8 @@ namespace SubtitlePlyer
                 // When fewer than two cues follow, p stays 0 and no look-ahead scroll happens.
                 if (m <= pCapterCount - 1)
                 {
-                    p = cString.Instr(this.txtSubTitle.Text, psSubTitle[m]);
+                    // Found by its line, as in timer1_Tick.
+                    p = string.Join(CRLF, psSubTitle, 0, m).Length + CRLF.Length + 1;
                 }
 
                 if (p > 0)
@@ -429,6 +432,7 @@ namespace SubtitlePlyer
                 this.txtSubTitle.Focus();
                 SubTitleSelect(1);
                 ButtonContrl("3,4");
+                cmdPause.Text = "Pause";
                 // Clearing the last time makes sure the first tick after starting is not taken as
                 // a repeat.
                 pOldTime = "";
@@ -844,8 +848,10 @@ namespace SubtitlePlyer
         private void Form1_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Only the window position is written back; the interval is left as it is in the file.
-            cFile.IniWriteValue("config", "top", this.Top.ToString(), ".\\config.ini");
-            cFile.IniWriteValue("config", "left", this.Left.ToString(), ".\\config.ini");
+            // A minimized window stands off-screen, so its normal position is written instead.
+            Rectangle rc = this.WindowState == FormWindowState.Normal ? this.Bounds : this.RestoreBounds;
+            cFile.IniWriteValue("config", "top", rc.Top.ToString(), ".\\config.ini");
+            cFile.IniWriteValue("config", "left", rc.Left.ToString(), ".\\config.ini");
         }
     }
 }
