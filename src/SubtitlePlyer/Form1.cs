@@ -315,13 +315,7 @@ namespace SubtitlePlyer
 
                 pCurrentInex = iChapterIdex;
 
-                // Cue n is line n of the box, so it is found by its line and not by its text, which
-                // may also stand in an earlier cue. p is 1-based, as Instr gives it.
-                p = string.Join(CRLF, psSubTitle, 0, iChapterIdex).Length + CRLF.Length + 1;
-                if (p <= 0)
-                {
-                    return;
-                }
+                p = SubTitleLinePos(iChapterIdex);
 
                 // The caret goes two cues ahead first and then back to p, so the later cues come
                 // into view below the current one.
@@ -338,6 +332,15 @@ namespace SubtitlePlyer
                 cError.ErrorLog(ee);
                 cWinForm.MsgBoxOK(ee.Message, "timer1_Tick()", System.Windows.Forms.MessageBoxIcon.Error);
             }
+        }
+
+        /// <summary>
+        /// 字幕 n (1 以上) の行の位置を返す。字幕 n は字幕欄の n 行目なので、前の字幕にも
+        /// 同じ文字列がある場合も、その字幕自身の行が返る。位置は Instr と同じく 1 始まり。
+        /// </summary>
+        int SubTitleLinePos(int n)
+        {
+            return string.Join(CRLF, psSubTitle, 0, n).Length + CRLF.Length + 1;
         }
 
         //次の改行までを選択する
@@ -376,8 +379,7 @@ namespace SubtitlePlyer
                 // When fewer than two cues follow, p stays 0 and no look-ahead scroll happens.
                 if (m <= pCapterCount - 1)
                 {
-                    // Found by its line, as in timer1_Tick.
-                    p = string.Join(CRLF, psSubTitle, 0, m).Length + CRLF.Length + 1;
+                    p = SubTitleLinePos(m);
                 }
 
                 if (p > 0)
