@@ -1,11 +1,3 @@
-using System.Windows.Forms;
-using clsFile;
-using clsVB6;
-using cLsString;
-using clsError;
-using System.IO.Pipes;
-
-
 namespace SubtitlePlyer
 {
     /// <summary>

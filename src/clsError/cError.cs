@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using System.Diagnostics;
-using clsFile;
-using cLsString;
 
 namespace clsError
 {

@@ -1,10 +1,8 @@
 using System;
 using System.IO;
 using System.Text;
-using System.Web;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using System.ComponentModel;
 using System.Collections;
 using clsError;
 using clsVB6;

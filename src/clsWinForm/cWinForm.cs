@@ -1,8 +1,6 @@
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using cLsString;
-
 namespace clsWinForm
 {
     /// <summary>  WinFormクラス</summary>

@@ -1,7 +1,4 @@
-using System;
 using System.Xml;
-using clsWinForm;
-using cLsString;
 using clsVB6;
 
 namespace clsXml
