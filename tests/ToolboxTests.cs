@@ -128,9 +128,9 @@ namespace SubtitlePlayer.Tests
         }
 
         [Fact]
-        public void ReolaceExtChangesOnlyTheLastExtension()
+        public void ReplaceExtChangesOnlyTheLastExtension()
         {
-            Assert.Equal("/videos/txt/file.bak", cFile.ReolaceExt("/videos/txt/file.txt", "bak"));
+            Assert.Equal("/videos/txt/file.bak", cFile.ReplaceExt("/videos/txt/file.txt", "bak"));
         }
 
         [Fact]

@@ -61,12 +61,12 @@ namespace SubtitlePlyer
         }
         private int PrInterval;
 
-        int pCurrentInex
+        int pCurrentIndex
         {
-            get { return this.PrCurrentInex; }
-            set { this.PrCurrentInex = value; }
+            get { return this.PrCurrentIndex; }
+            set { this.PrCurrentIndex = value; }
         }
-        private int PrCurrentInex;
+        private int PrCurrentIndex;
 
 
         int pForm1Top
@@ -144,7 +144,7 @@ namespace SubtitlePlyer
         /// ボタン類の操作を行います。
         /// </summary>
         /// <param name="s"></param>
-        void ButtonContrl(string s)
+        void ButtonControl(string s)
         {
             try
             {
@@ -222,7 +222,7 @@ namespace SubtitlePlyer
                 
 
                 this.txtPlayTime.TextAlign = HorizontalAlignment.Right;
-                ButtonContrl("1");
+                ButtonControl("1");
                 cmdPause.Text = "Pause";
 
                 //フォント サイズの初期化
@@ -238,7 +238,7 @@ namespace SubtitlePlyer
                 this.FormBorderStyle = FormBorderStyle.FixedSingle;
 
                 //Select時のインデック値の初期値
-                pCurrentInex = -1;
+                pCurrentIndex = -1;
 
             }
             catch (Exception ee)
@@ -260,7 +260,7 @@ namespace SubtitlePlyer
             {
                 string sNowTime;
                 DateTime dtNow;
-                int iChapterIdex;
+                int iChapterIndex;
                 int p;
 
                 sNowTime = axWindowsMediaPlayer1.Ctlcontrols.currentPositionString;
@@ -297,27 +297,27 @@ namespace SubtitlePlyer
                 pOldTime = sNowTime;
                 dtNow = DateTime.Parse(sNowTime);
 
-                iChapterIdex = ChapterSerch(dtNow);
-                if (iChapterIdex < 1)
+                iChapterIndex = ChapterSerch(dtNow);
+                if (iChapterIndex < 1)
                 {
                     return;
                 }
 
                 // Reselecting the same cue on every new second would keep scrolling back to it, so
-                // only a change of cue goes on. pCurrentInex starts at -1 so that the first cue
+                // only a change of cue goes on. pCurrentIndex starts at -1 so that the first cue
                 // found counts as a change.
-                if (pCurrentInex == iChapterIdex)
+                if (pCurrentIndex == iChapterIndex)
                 {
                     return;
                 }
 
-                pCurrentInex = iChapterIdex;
+                pCurrentIndex = iChapterIndex;
 
-                p = SubTitleLinePos(iChapterIdex);
+                p = SubTitleLinePos(iChapterIndex);
 
                 // The caret goes two cues ahead first and then back to p, so the later cues come
                 // into view below the current one.
-                SubTitleLineAdd(iChapterIdex);
+                SubTitleLineAdd(iChapterIndex);
                 this.txtSubTitle.SelectionStart = p;
                 this.txtSubTitle.ScrollToCaret();
                 // A TextBox that hides its selection when not focused shows no highlight, so focus
@@ -431,7 +431,7 @@ namespace SubtitlePlyer
                 this.txtSubTitle.ScrollToCaret();
                 this.txtSubTitle.Focus();
                 SubTitleSelect(1);
-                ButtonContrl("3,4");
+                ButtonControl("3,4");
                 cmdPause.Text = "Pause";
                 // Clearing the last time makes sure the first tick after starting is not taken as
                 // a repeat.
@@ -695,7 +695,7 @@ namespace SubtitlePlyer
                 {
                     case 1:
                         lbVideoTitle.Text = clsFile.cFile.FullPathToFile(cSubtitlePlayer.pVideoFile);
-                        ButtonContrl("1,2");
+                        ButtonControl("1,2");
                         // Status 1 starts playback at once. Status 0 keeps Play enabled only if a
                         // video was already chosen.
                         cmdPlay_Click(this.cmdSelect, e);
@@ -703,11 +703,11 @@ namespace SubtitlePlyer
                     case 0:
                         if (cSubtitlePlayer.pVideoFile == "")
                         {
-                            ButtonContrl("1");
+                            ButtonControl("1");
                         }
                         else
                         {
-                            ButtonContrl("1,2");
+                            ButtonControl("1,2");
                         }
                         break;
                     case -1:
@@ -747,13 +747,13 @@ namespace SubtitlePlyer
                     this.axWindowsMediaPlayer1.Ctlcontrols.pause();
 
                     this.cmdPause.Text = "Restart";
-                    ButtonContrl("3,4");
+                    ButtonControl("3,4");
                     this.timer1.Enabled = false;
                 }
                 else
                 {
                     this.cmdPause.Text = "Pause";
-                    ButtonContrl("3,4");
+                    ButtonControl("3,4");
                     this.axWindowsMediaPlayer1.Ctlcontrols.play();
                     this.timer1.Enabled = true;
                 }
@@ -778,7 +778,7 @@ namespace SubtitlePlyer
 
                 // Play stays enabled after Stop, and cmdPlay_Click reloads both the subtitle file
                 // and the video.
-                ButtonContrl("1,2,4");
+                ButtonControl("1,2,4");
                 timer1.Enabled = false;
             }
             catch (Exception ee)

@@ -39,7 +39,7 @@ namespace SubtitlePlyer
         {
             try
             {
-                string s = cFile.FilseSelectDialog(sFilter, cSubtitlePlayer.pVideoPath);
+                string s = cFile.FileSelectDialog(sFilter, cSubtitlePlayer.pVideoPath);
                 if (s != "")
                 {
                     tb.Text = s;

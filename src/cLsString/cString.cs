@@ -89,7 +89,7 @@ namespace cLsString
         /// <param name="sSerch">探す文字列</param>
         /// <param name="sReplace">置き換えたい文字列</param>
         /// <returns>置換えられた文字列(置換え後文字列)</returns>
-        public static string StingReplace(string sBase, string sSerch, string sReplace)
+        public static string StringReplace(string sBase, string sSerch, string sReplace)
         {
             return StringReplacePrivate(sBase, sSerch, sReplace);
         }
@@ -1330,25 +1330,25 @@ namespace cLsString
 
         /// <summary>MidBの文字数部分を返す</summary>
         /// <param name="sStr">文字列</param>
-        /// <param name="nStert">始めの何番目カラカウント</param>
+        /// <param name="nStart">始めの何番目カラカウント</param>
         /// <param name="nEndLen">その文字列の長さ</param>
         /// <returns>指定した長さの文字列</returns>
-        public static string MidB(string sStr, int nStert, int nEndLen)
+        public static string MidB(string sStr, int nStart, int nEndLen)
         {
             try
             {
                 //文字列のバイト数を取得
                 //NG文字だったら抜ける
                 int nB = LenB(sStr);
-                // nStert is a 1-based byte position and nEndLen a byte count. An empty string, a
+                // nStart is a 1-based byte position and nEndLen a byte count. An empty string, a
                 // start or length of 0 or less, or a start past the end all give "".
                 if (nB <= 0) { return ""; }
 
                 //NG文字だったら抜ける
-                if (nStert <= 0 | nEndLen <= 0) { return ""; }
+                if (nStart <= 0 | nEndLen <= 0) { return ""; }
 
                 //NG文字だったら抜ける
-                if (nStert > nB) { return ""; }
+                if (nStart > nB) { return ""; }
 
                 byte[] bBuf = new byte[0];
 
@@ -1359,7 +1359,7 @@ namespace cLsString
                 int n2;
                 // The last byte position, inclusive. MidB("aあb", 2, 2) takes bytes 2 and 3 and
                 // gives "あ".
-                int nStpSF = nStert + nEndLen - 1;
+                int nStpSF = nStart + nEndLen - 1;
 
 
 
@@ -1371,7 +1371,7 @@ namespace cLsString
                     n2 = 0;
 
                     // When the range runs past the end, copying stops at the last byte.
-                    for (n1 = (nStert - 1); n1 < nB; n1++)
+                    for (n1 = (nStart - 1); n1 < nB; n1++)
                     {
                         if (n1 > (bBuf.Length - 1))
                         {
@@ -1395,7 +1395,7 @@ namespace cLsString
                     byte[] bBufs = new byte[0];
 
                     n2 = 0;
-                    for (n1 = (nStert - 1); n1 < nStpSF; n1++)
+                    for (n1 = (nStart - 1); n1 < nStpSF; n1++)
                     {
 
                         //取り出すデータ長

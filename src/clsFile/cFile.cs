@@ -213,10 +213,10 @@ namespace clsFile
         /// </summary>
         /// <param name="sFile">文字列配列</param>
         /// <param name="sRec">文字列保存対象ファイル</param>
-        /// <param name="sDelmiter">改行コード</param>
+        /// <param name="sDelimiter">改行コード</param>
         /// <param name="sCode">文字コード</param>
         /// <returns>行数</returns>
-        public static long StringArrayToFile(string sFile, string[] sRec, string sDelmiter, string sCode)
+        public static long StringArrayToFile(string sFile, string[] sRec, string sDelimiter, string sCode)
 		{
 			try
 			{
@@ -246,7 +246,7 @@ namespace clsFile
 				{
                     // The delimiter follows every line, including the last, so the file always
                     // ends with a line break.
-                    sw.Write(sRec[i] + sDelmiter);
+                    sw.Write(sRec[i] + sDelimiter);
 				}
 				
                 // If Write throws, Close is skipped and the file stays open until the writer is
@@ -356,7 +356,7 @@ namespace clsFile
         /// <param name="sFilter">フィルター</param>
         /// <param name="sInitDir">初期フォルダ</param>
         /// <returns></returns>
-		public static string FilseSelectDialog(string sFilter,string sInitDir)
+		public static string FileSelectDialog(string sFilter,string sInitDir)
 		{
             try
             {
@@ -563,7 +563,7 @@ namespace clsFile
         /// <param name="sInitDir">列挙開始するディレクトリ</param>
         /// <param name="sEnumFile"></param>
         /// <returns></returns>
-        public static int ColectFile(string sInitDir, ref string[] sEnumFile)
+        public static int CollectFile(string sInitDir, ref string[] sEnumFile)
         {
             int nCount = 0;
 
@@ -602,9 +602,9 @@ namespace clsFile
         /// <param name="sEnumFile">列挙ファイル名配列</param>
         /// <param name="bFileOnly">True:ファイル名のみ False:パスも含めた文字列</param>
         /// <returns></returns>
-        public static int ColectFile(string sInitDir, ref string[] sEnumFile,bool bFileOnly )
+        public static int CollectFile(string sInitDir, ref string[] sEnumFile,bool bFileOnly )
         {
-            int nCount = ColectFile(sInitDir, ref sEnumFile);
+            int nCount = CollectFile(sInitDir, ref sEnumFile);
             if(bFileOnly)
             {
                 var n = 0;
@@ -625,7 +625,7 @@ namespace clsFile
         /// <param name="filePath">フルパス</param>
         /// <param name="sArgExt">置換拡張子</param>
         /// <returns>置換したフルパス or "" で置換対象の拡張子が無い</returns>
-		public static string  ReolaceExt(string sPath, string sArgExt)
+		public static string  ReplaceExt(string sPath, string sArgExt)
 		{
 			try
 			{

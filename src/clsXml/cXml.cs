@@ -28,14 +28,14 @@ namespace clsXml
 
 
         /// <summary> 引数で指定したxmlファイルを参照し、各エレメントの先頭属性の値を返す</summary>
-        /// <param name="sXmlParh">   対象となるXMLファイル名 </param>
+        /// <param name="sXmlPath">   対象となるXMLファイル名 </param>
         /// <param name="sElement">取得対象のエレメント名 </param>
         /// <returns>属性の値を持つ配列</returns>
-        public static string[] GetXmlAttributeValue(string sXmlParh, string sElement)
+        public static string[] GetXmlAttributeValue(string sXmlPath, string sElement)
         {
 
             // ファイル名で指定したXmlファイルを読み込む設定
-            XmlReader reader = XmlReader.Create(sXmlParh);
+            XmlReader reader = XmlReader.Create(sXmlPath);
 
             //配列変数
             string[] sArray = new string[0];
