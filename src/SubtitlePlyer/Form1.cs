@@ -25,12 +25,12 @@ namespace SubtitlePlyer
 
         string CRLF
         {
-            get { return cLsString.cString.CRLF; }
+            get { return cString.CRLF; }
         }
 
         string DQP(string s)
         {
-            return cLsString.cString.DQP(s);
+            return cString.DQP(s);
         }
 
         int pCapterCount
@@ -694,7 +694,7 @@ namespace SubtitlePlyer
                 switch (GetVideoSelect())
                 {
                     case 1:
-                        lbVideoTitle.Text = clsFile.cFile.FullPathToFile(cSubtitlePlayer.pVideoFile);
+                        lbVideoTitle.Text = cFile.FullPathToFile(cSubtitlePlayer.pVideoFile);
                         ButtonControl("1,2");
                         // Status 1 starts playback at once. Status 0 keeps Play enabled only if a
                         // video was already chosen.

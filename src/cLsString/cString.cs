@@ -364,10 +364,9 @@ namespace cLsString
             try
             {
                 //TimeSpan型の変数を用意する。
-                int dTs = nArgSecond;
                 // 3725 seconds gives "01:02:05". From 86400 up, ToString adds a day part, e.g.
                 // 90000 gives "1.01:00:00". Negative input gets a leading "-".
-                TimeSpan ts = new TimeSpan(0, 0, dTs);
+                TimeSpan ts = new TimeSpan(0, 0, nArgSecond);
 
                 return ts.ToString();
             }
@@ -625,8 +624,7 @@ namespace cLsString
             try
             {
                 // An empty string gives 0. Null makes GetByteCount throw, and the caller gets -1.
-                Encoding enc = Encoding.GetEncoding("shift-jis");
-                return enc.GetByteCount(sSourceString);
+                return sjisEnc.GetByteCount(sSourceString);
             }
             catch (System.Exception e)
             {
@@ -649,30 +647,27 @@ namespace cLsString
             {
                 int nLen;
 
-                Encoding enc = System.Text.Encoding.GetEncoding("Shift_JIS");
-
                 //文字から byte変数を作成する
-                byte[] bStrBuf = enc.GetBytes(sSourceString);
-                byte[] Bstt = enc.GetBytes(sSourceString);
+                byte[] bStrBuf = sjisEnc.GetBytes(sSourceString);
 
                 nLen = nEndLen;
-                if (nStartLengs < 0 & nLen <= 0 & nStartLengs > Bstt.Length)
+                if (nStartLengs < 0 & nLen <= 0 & nStartLengs > bStrBuf.Length)
                 {
                     return "";
                 }
 
                 //取り出し
-                string sheadBuffer = enc.GetString(bStrBuf, 0, nStartLengs);
+                string sheadBuffer = sjisEnc.GetString(bStrBuf, 0, nStartLengs);
 
                 //Bufの長さが足りない
                 if (nStartLengs > 0) { nStartLengs++; }
-                if ((nStartLengs + nLen) > Bstt.Length)
+                if ((nStartLengs + nLen) > bStrBuf.Length)
                 {
-                    nLen = Bstt.Length - nStartLengs;
+                    nLen = bStrBuf.Length - nStartLengs;
                 }
 
                 // Trailing whitespace is trimmed from the extracted text.
-                return enc.GetString(bStrBuf, nStartLengs, nLen).TrimEnd();
+                return sjisEnc.GetString(bStrBuf, nStartLengs, nLen).TrimEnd();
             }
             catch (Exception e)
             {
@@ -752,7 +747,7 @@ namespace cLsString
 
                 if (bTop)
                 {
-                    int i = nArrCnt + 0;
+                    int i = nArrCnt;
                     //先頭に追加　変数ずらし
 
                     for (n1 = nArrCnt - 1; n1 >= 0; n1--)
@@ -908,9 +903,6 @@ namespace cLsString
         /// <returns>取り出した配列(Match文字列)</returns>
         public static string GetArrayStringFind(string sSerchString, string[] sSerchStringArrays, string[] sSerchStringValue)
         {
-            //戻り値前の変数
-            string sValCell = "";
-
             int i; int iLoopCnt;
 
             try
@@ -966,8 +958,7 @@ namespace cLsString
                 if (bCatdCrLf)
                 {
                     // Only LF is appended, not CRLF.
-                    string sCrLf = "\n";
-                    sRet = sRet.Insert(sRet.Length, sCrLf);
+                    sRet = sRet.Insert(sRet.Length, LF);
                 }
 
                 return sRet;
@@ -1004,12 +995,11 @@ namespace cLsString
                 string sRet = "";
 
                 string[] stmp = new string[0];
-                char cchar = '/';
 
                 // In a custom format "/" becomes the culture's date separator. The split on '/'
                 // therefore yields the year in stmp[0] only where that separator is '/'. Otherwise
                 // Convert.ToInt32 throws and the caller gets "".
-                CsvToStringArray(dtDate.ToString("yyyy/MM/dd"), ref stmp, cchar);
+                CsvToStringArray(dtDate.ToString("yyyy/MM/dd"), ref stmp, '/');
 
                 //その年の1月1日を取得
 
@@ -1029,7 +1019,7 @@ namespace cLsString
                 string sMD = string.Format("{0:0000}", dfs.Days);
 
                 //// 通算日を求めます。
-                sRet = string.Format("{0000}", stmp[0]) + sMD;
+                sRet = stmp[0] + sMD;
 
                 return sRet;
 
@@ -1122,7 +1112,7 @@ namespace cLsString
                 // For a single-char c this is the number of occurrences. For a longer c it is the
                 // number of chars removed, e.g. StrCount("abab", "ab") = 4. An empty c makes
                 // Replace throw and returns -1.
-                return s.Length - s.Replace(c.ToString(), "").Length;
+                return s.Length - s.Replace(c, "").Length;
             }
             catch (Exception e)
             {
@@ -1184,7 +1174,6 @@ namespace cLsString
                 int nCnt = 0;
 
                 sSourceString = sArgBuf;
-                cVB6.VChr(34);
 
                 sSepString = sArgSepChar;
 
@@ -1198,7 +1187,6 @@ namespace cLsString
                 }
 
                 //CSVファイルを項目ごとに分ける
-                sSourceString = sArgBuf;
 
                 //区切りがない場合
                 if (sSepString == "")
@@ -1304,7 +1292,7 @@ namespace cLsString
                 byte[] bBuf;
 
                 // Shift_JISでバイト列に変換
-                bBuf = Encoding.GetEncoding("Shift_JIS").GetBytes(s);
+                bBuf = sjisEnc.GetBytes(s);
 
                 int n;
                 n = 0;
@@ -1387,7 +1375,7 @@ namespace cLsString
                         }
                     }
 
-                    return System.Text.Encoding.GetEncoding("shift_jis").GetString(bBufs);
+                    return sjisEnc.GetString(bBufs);
 
                 }
                 else if (nStpSF <= nB)
@@ -1413,7 +1401,7 @@ namespace cLsString
                         }
                     }
 
-                    return System.Text.Encoding.GetEncoding("shift_jis").GetString(bBufs);
+                    return sjisEnc.GetString(bBufs);
 
                 }
 

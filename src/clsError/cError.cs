@@ -74,7 +74,7 @@ namespace clsError
 		        MsgBoxOK(GsExceptionToString, "Exception", MessageBoxIcon.Hand);
 		    }
 
-		    catch (Exception ex)
+		    catch (Exception)
 		    {
 
 		    }

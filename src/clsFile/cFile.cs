@@ -206,7 +206,7 @@ namespace clsFile
 		{
 		    // Defaults are a CRLF line end and shift_jis encoding. Characters that shift_jis
 		    // cannot represent are written as the encoder's replacement character.
-		    return  StringArrayToFile(sFile, sRec,cLsString.cString.CRLF, "shift_jis");
+		    return  StringArrayToFile(sFile, sRec,cString.CRLF, "shift_jis");
 		}
         /// <summary>
         /// 文字列配列をファイルに保存
@@ -531,7 +531,6 @@ namespace clsFile
         /// <returns>検出数　0で未検出　-1で例外 なので初期値は1始まり</returns>
         private static int CollectDirectoryCallAgainSub(string sDir, ref string[] sGetDir,ref int  nCount)
         {
-            string sDirPath="";
             try
             {
                 // Access denied on any single folder throws here. One error box is shown per such
@@ -544,10 +543,9 @@ namespace clsFile
                     nCount = nCount + 1;
                     sGetDir.CopyTo(sGetDir = new string[nCount], 0);
                     sGetDir[nCount - 1] = sSubDir;
-                    sDirPath = sGetDir[nCount - 1];
                     // The recursion depth equals the folder depth, so very deep trees can overflow
                     // the stack.
-                    CollectDirectoryCallAgainSub(sDirPath, ref sGetDir, ref nCount);
+                    CollectDirectoryCallAgainSub(sGetDir[nCount - 1], ref sGetDir, ref nCount);
                 }
                 return nCount;
             }
@@ -636,7 +634,7 @@ namespace clsFile
             
 				string[] sArr = new string[] { } ;
 
-                // The split result is only checked for being non-empty. saArr is not used
+                // The split result is only checked for being non-empty. sArr is not used
                 // afterwards.
                 int ncsvlength = cString.CsvToStringArray(sPath, ref sArr, '.');
                 if (ncsvlength <= 0) return "";
@@ -698,7 +696,7 @@ namespace clsFile
                 // ".bak". It throws on invalid path characters, which return "".
                 string sExt = System.IO.Path.GetExtension(sPath);
                 // Strips the leading dot that GetExtension includes.
-                if (clsVB6.cVB6.VMid(sExt, 1, 1) == ".")
+                if (cVB6.VMid(sExt, 1, 1) == ".")
 				{
                     return cVB6.VMid(sExt, 2);
 				}

@@ -305,8 +305,7 @@ namespace clsVB6
         /// <returns>NULL文字以降を取り除いた文字列</returns>
         public static string VNullCut(string sBuf)
         {
-            int nInst = 0;
-            nInst = VInstr(sBuf, cVB6.VChr(0));
+            int nInst = VInstr(sBuf, cVB6.VChr(0));
 
             if (nInst >= 0)
             {

@@ -19,7 +19,7 @@ namespace clsWinForm
         public static void Beep()
         {
             // The return value is ignored, so a beep that fails raises no error.
-            MessageBeep((uint)0);
+            MessageBeep(0);
         }
 
 
@@ -66,8 +66,7 @@ namespace clsWinForm
         /// <returns>Trueはい、Falseいいえ</returns>
         public static bool MsgBoxYN(string sMsg, string sTitle, bool bYes)
         {
-            // This value is always overwritten by one of the two branches below.
-            MessageBoxDefaultButton btn = new MessageBoxDefaultButton();
+            MessageBoxDefaultButton btn;
 
             if (bYes == true)
             {
