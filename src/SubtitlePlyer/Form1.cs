@@ -600,8 +600,8 @@ namespace SubtitlePlyer
                         {
                             sSubLineTmp = sSubLineTmp + " " + sGet;
                             // The text gets the same leading space in both the display and
-                            // psSubTitle, so the Instr search in timer1_Tick finds the cue text in
-                            // the box.
+                            // psSubTitle, so SubTitleLinePos finds each cue's line in the box from
+                            // the lengths in psSubTitle.
                             psSubTitle[pCapterCount - 1] = psSubTitle[pCapterCount - 1] + " " + sGet;
 
                         }
